@@ -740,12 +740,12 @@ public class GUIManager : MonoBehaviour
 }
 
 	/// <summary>
-	/// Shows coinss rather than the saved total, and coinss is never changed in this class.
+	/// Opens the hunting gun's screen with the player's coins, as OnHunting does.
 	/// </summary>
 	public void OnPlay()
 	{
 		Time.timeScale = 1 ;
-		huntingcoins.text = "" + coinss; 
+		huntingcoins.text = "" + ScoreManager.Instance.totalCoins; 
 
 		SoundManager.Instance.onButtonClick();
 		GameManager.Instance.mainstate = GameManager.MainStates.GUN1;
