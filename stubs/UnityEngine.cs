@@ -139,8 +139,8 @@ namespace UnityEngine
 				{
 					values = new Dictionary<string, int> ();
 					if (File.Exists (file))
-						foreach (string line in File.ReadAllLines (file))
-							values [line.Split ('=') [0]] = int.Parse (line.Split ('=') [1]);
+						foreach (string[] pair in File.ReadAllLines (file).Select (line => line.Split ('=')))
+							values [pair [0]] = int.Parse (pair [1]);
 				}
 				return values;
 			}
