@@ -115,7 +115,7 @@ public class Engine
 		object[] values = typeof (GUIManager).GetFields ().Select (field => field.GetValue (gui)).ToArray ();
 		return "active: " + string.Join (" ", values.OfType<GameObject> ().Where (panel => panel.activeSelf).Select (panel => panel.name)) + "\n"
 			+ string.Concat (values.OfType<Text> ().Where (text => !string.IsNullOrEmpty (text.text)).Select (text => text.name + ": " + text.text + "\n"))
-			+ "sound: " + string.Join (" ", sound.s1.Concat (sound.m1).Select (source => source.name + "=" + source.volume)) + "\n";
+			+ "sound: " + string.Join (" ", sound.s1.Concat (sound.m1).Select (source => source.name + "=" + source.volume + (source.mute ? " muted" : ""))) + "\n";
 	}
 }
 

@@ -192,19 +192,19 @@ public class GUIManager : MonoBehaviour
 		Debug.Log ("Sound Resume");
 		for (int i = 0; i < SoundManager.Instance.s1.Length; i++) 
 		{
-			SoundManager.Instance.s1 [i].volume = 100f; 
+			SoundManager.Instance.s1 [i].mute = false; 
 		}
 		for (int i = 0; i < SoundManager.Instance.m1.Length; i++) 
 		{
-			SoundManager.Instance.m1[i].volume = 100f ;
+			SoundManager.Instance.m1[i].mute = false ;
 		}
 		Time.timeScale = 1;
 	}
 
 	/// <summary>
 	/// Stats are copied into the pause panel before the state changes, so it shows the values at
-	/// the moment of pausing. Sound is silenced by setting every s1 and m1 volume to 0, and
-	/// OnResume raises them again. The panel itself is switched on by Update once the state is
+	/// the moment of pausing. Sound is silenced by muting every s1 and m1 source, and
+	/// OnResume unmutes them at the volumes they had. The panel itself is switched on by Update once the state is
 	/// PAUSE.
 	/// </summary>
 	public void OnPause()
@@ -219,12 +219,12 @@ public class GUIManager : MonoBehaviour
 		Debug.Log ("Sound Pause");
 		for (int i = 0; i < SoundManager.Instance.s1.Length; i++) 
 		{
-			SoundManager.Instance.s1 [i].volume = 0f; 
+			SoundManager.Instance.s1 [i].mute = true; 
 		}
 		Debug.Log ("Music Pause");
 		for (int i = 0; i < SoundManager.Instance.m1.Length; i++) 
 		{
-			SoundManager.Instance.m1[i].volume = 0f ;
+			SoundManager.Instance.m1[i].mute = true ;
 		}
 		Debug.Log ("Paused");
 		Invoke ("show_add",0.6f);
@@ -247,12 +247,12 @@ public class GUIManager : MonoBehaviour
 		Debug.Log ("Sound Pause");
 		for (int i = 0; i < SoundManager.Instance.s1.Length; i++) 
 		{
-			SoundManager.Instance.s1 [i].volume = 0f; 
+			SoundManager.Instance.s1 [i].mute = true; 
 		}
 		Debug.Log ("Music Pause");
 		for (int i = 0; i < SoundManager.Instance.m1.Length; i++) 
 		{
-			SoundManager.Instance.m1[i].volume = 0f ;
+			SoundManager.Instance.m1[i].mute = true ;
 		}
 
 		Debug.Log ("Escape Paused");

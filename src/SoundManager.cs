@@ -8,7 +8,7 @@ public class SoundManager : MonoBehaviour
 	}
 	static SoundManager instance;
 
-	// Sound effects and music, silenced on pause by their volumes.
+	// Sound effects and music, muted on pause.
 	public AudioSource[] s1;
 	public AudioSource[] m1;
 

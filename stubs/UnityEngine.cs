@@ -171,6 +171,7 @@ namespace UnityEngine
 	public class AudioSource : Object
 	{
 		public float volume = 1;
+		public bool mute;
 
 		public void Play ()
 		{

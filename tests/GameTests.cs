@@ -206,11 +206,11 @@ public class GameTests
 		Assert.Equal ((true, false), (game.gui.pauseObj.activeSelf, game.gui.gameHUDObj.activeSelf));
 		Assert.Equal (new[] { "4", gun.Clip.ToString (), gun.Magazine.ToString (), "300" },
 			new[] { game.gui.inPauseKills, game.gui.inPauseBullets, game.gui.inPauseMaganize, game.gui.Pausecoins }.Select (text => text.text));
-		Assert.All (game.sound.s1.Concat (game.sound.m1), source => Assert.Equal (0, source.volume));
+		Assert.All (game.sound.s1.Concat (game.sound.m1), source => Assert.True (source.mute));
 		Assert.Contains ("Stop: enemyFiring\n", output.ToString ());
 		game.Command (resume);
 		Assert.Equal ((false, true), (game.gui.pauseObj.activeSelf, game.gui.gameHUDObj.activeSelf));
-		Assert.All (game.sound.s1.Concat (game.sound.m1), source => Assert.Equal (100, source.volume));
+		Assert.All (game.sound.s1.Concat (game.sound.m1), source => Assert.Equal ((false, 1f), (source.mute, source.volume)));
 		Assert.Contains ("Play: enemyFiring\n", output.ToString ());
 	}
 
