@@ -203,9 +203,9 @@ public class GUIManager : MonoBehaviour
 
 	/// <summary>
 	/// Stats are copied into the pause panel before the state changes, so it shows the values at
-	/// the moment of pausing. Sound is silenced by muting every s1 and m1 source, and
-	/// OnResume unmutes them at the volumes they had. The panel itself is switched on by Update once the state is
-	/// PAUSE.
+	/// the moment of pausing. Sound is silenced by muting every s1 and m1 source, and OnResume
+	/// unmutes them at the volumes they had. The panel itself is switched on by Update once the
+	/// state is PAUSE.
 	/// </summary>
 	public void OnPause()
 	{
