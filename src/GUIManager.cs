@@ -99,7 +99,7 @@ public class GUIManager : MonoBehaviour
 
 		
 		KillOnRecord.text = "" + PlayerPrefs.GetInt ("bestkills", 0);
-		CoinOnRecord.text = "" + ScoreManager.Instance.totalCoins.ToString();
+		CoinOnRecord.text = ScoreManager.Instance.totalCoins.ToString();
 		SoundManager.Instance.onButtonClick();
 		GameManager.Instance.mainstate = GameManager.MainStates.RECORD;
 		StoreObj.SetActive(false);
@@ -1024,7 +1024,7 @@ public void GameOver()
 		if(what==1)
 		{
 			GameManager.Instance.mainstate = GameManager.MainStates.GAMEOVERFILL;
-			GameOvercoinszombieinvated.text = ""+ScoreManager.Instance.totalCoins.ToString();
+			GameOvercoinszombieinvated.text = ScoreManager.Instance.totalCoins.ToString();
 			// UpdateKills is called before currentKills is shown, so the displayed kills reflect
 			// whatever that call does.
 			ScoreManager.Instance.UpdateKills();
@@ -1036,7 +1036,7 @@ public void GameOver()
 		else if(what==2)
 		{
 			GameManager.Instance.mainstate = GameManager.MainStates.GAMEOVERKILL;
-			GameOvercoinskillallies.text = ""+ScoreManager.Instance.totalCoins.ToString();
+			GameOvercoinskillallies.text = ScoreManager.Instance.totalCoins.ToString();
 			ScoreManager.Instance.UpdateKills();
 			GameOverKillskillallies.text = ScoreManager.Instance.currentKills.ToString();
 			GameOverClipskillallies.text = GunHanddle.instance.CurrentGun.Clip.ToString();
